@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using Xunit;
@@ -16,9 +15,10 @@ namespace RemoteGoCheckHWTool.Tests
             var dir = Directory.CreateTempSubdirectory("usb").FullName;
             for (int i = 0; i < vidPids.Length; i++)
             {
+                var ids = vidPids[i].Split(':');
                 var device = Directory.CreateDirectory(Path.Combine(dir, "1-" + i)).FullName;
-                File.WriteAllText(Path.Combine(device, "idVendor"), vidPids[i].Split(':')[0] + "\n");
-                File.WriteAllText(Path.Combine(device, "idProduct"), vidPids[i].Split(':')[1] + "\n");
+                File.WriteAllText(Path.Combine(device, "idVendor"), ids[0] + "\n");
+                File.WriteAllText(Path.Combine(device, "idProduct"), ids[1] + "\n");
             }
             return dir;
         }
