@@ -31,10 +31,10 @@ namespace RemoteGoCheckHWTool
             {
                 if (arg.StartsWith("-Lang"))
                 {
-                    // Throws on text after "-Lang" that is not an integer; ids outside 0..7 are
+                    // Text after "-Lang" that is not an integer, and ids outside 0..7, are
                     // ignored and CH_TW stays.
-                    int id = int.Parse(arg.Replace("-Lang", ""));
-                    if( (0 <= id) && (id <= 7))
+                    int id;
+                    if( int.TryParse(arg.Replace("-Lang", ""), out id) && (0 <= id) && (id <= 7))
                     {
                         lang_id = id;
                     }                    
