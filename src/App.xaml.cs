@@ -12,7 +12,7 @@ namespace RemoteGoCheckHWTool
         /// Read by MainWindow's constructor to pick the UI culture; OnStartup overwrites it before
         /// the window is created.
         /// </summary>
-        public static RemoteGoCheckHWTool.Lang.LangID gLang = RemoteGoCheckHWTool.Lang.LangID.ENG;
+        public static Lang.LangID gLang = Lang.LangID.ENG;
         protected override void OnStartup(StartupEventArgs e)
         {
             var hw = CheckHW.FindHW();
@@ -40,7 +40,7 @@ namespace RemoteGoCheckHWTool
                     }                    
                 }
             }
-            gLang = (RemoteGoCheckHWTool.Lang.LangID)lang_id;
+            gLang = (Lang.LangID)lang_id;
 
         }
     }
